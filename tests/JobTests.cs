@@ -1,0 +1,160 @@
+using UnityEngine;
+using Xunit;
+
+// The scripts keep static state, so tests run one at a time, each from a fresh level select.
+[assembly: CollectionBehavior(DisableTestParallelization=true)]
+
+public class JobTests
+{
+	public JobTests()
+	{
+		PlayerPrefs.values.Clear();
+		Time.timeScale=1;
+		BusStop.num=0;
+		GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+		GamePlayPanal.barTime=0;
+		GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+		GamePlayPanal2.barTime=0;
+		Example.Load(Example.LevelSelect);
+	}
+
+	static bool Run(params string[] lines)
+	{
+		foreach(string line in lines)
+			if(!Example.Command(line))
+				return false;
+		return true;
+	}
+
+	static bool Shown(string name) { return Example.scene[name].activeSelf; }
+	static string Label(string name) { return ((UILabel)Example.scene[name].GetComponent("UILabel")).text; }
+	static float Slider(string name) { return ((UISlider)Example.scene[name].GetComponent("UISlider")).sliderValue; }
+
+	[Fact]
+	public void ChoosingAStageLoadsItsPlaySceneWithAFreshCountdown()
+	{
+		Time.timeScale=0;
+		GamePlayPanal.Ttime=3;
+		Run("click levelBtn3");
+		Assert.Equal(3, BusStop.num);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(60, GamePlayPanal.Ttime);
+		Assert.Equal(1, PlayerPrefs.GetInt("changeposition"));
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelCleared3"));
+		Assert.Equal(6, Example.level);
+		Assert.True(Example.scene.ContainsKey("GamePlayPanal"));
+
+		Example.Load(Example.LevelSelect);
+		GamePlayPanal2.Ttime=3;
+		Run("click levelBtn12");
+		Assert.Equal(12, BusStop.num);
+		Assert.Equal(80, GamePlayPanal2.Ttime);
+		Assert.Equal(1, PlayerPrefs.GetInt("changeposition2"));
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelCleared12"));
+		Assert.True(Example.scene.ContainsKey("GamePlayPanal2"));
+	}
+
+	[Fact]
+	public void NextAndBackShowTheTargetPage()
+	{
+		string Pages() { return ""+(Shown("LSPanal2") ? 2 : 0)+(Shown("LSPanal3") ? 3 : 0)+(Shown("LSPanal4") ? 4 : 0); }
+		Assert.Equal("000", Pages());
+		Run("click NextBtn1");
+		Assert.Equal("200", Pages());
+		Run("click NextBtn2");
+		Assert.Equal("030", Pages());
+		Run("click NextBtn3");
+		Assert.Equal("004", Pages());
+		Run("click BackBtn4");
+		Assert.Equal("230", Pages());
+		Run("click BackBtn3");
+		Assert.Equal("200", Pages());
+		Run("click BackBtn2");
+		Assert.Equal("000", Pages());
+	}
+
+	[Fact]
+	public void MainMenuFromTheLevelSelectLoadsSceneZeroAndAsksForAnAd()
+	{
+		int asked=Example.ad.asked;
+		Assert.False(Run("click MainMenu4"));
+		Assert.Equal(0, Application.levelAsked);
+		Assert.Equal(asked+1, Example.ad.asked);
+	}
+
+	[Fact]
+	public void VolumeFollowsTheSoundSettingsOnEachScreen()
+	{
+		PlayerPrefs.SetInt("SoundOn", 1);
+		PlayerPrefs.SetFloat("music", 5);
+		Example.Load(Example.LevelSelect);
+		Assert.Equal(5, AudioListener.volume);
+		Run("click levelBtn1");
+		Assert.Equal(0.5f, AudioListener.volume);
+		Example.Load(Example.LevelSelect);
+		Run("click levelBtn9");
+		Assert.Equal(2.5f, AudioListener.volume);
+
+		PlayerPrefs.SetInt("SoundOff", 1);
+		Example.Load(Example.LevelSelect);
+		Assert.Equal(0, AudioListener.volume);
+	}
+
+	[Fact]
+	public void HudOfStagesOneToEightCountsDownSixtySecondsThenLoses()
+	{
+		Run("click levelBtn2", "wait 15");
+		Assert.Equal("45", Label("TimeLable"));
+		Assert.Equal(0.75f, Slider("TimeSlider"));
+		Run("wait 44.98");
+		Assert.True(Shown("GamePanal"));
+		Assert.Equal(0, PlayerPrefs.GetInt("LosePanalOccur"));
+
+		Run("wait 0.02");
+		Assert.False(Shown("GamePanal"));
+		Assert.False(Shown("PauseBtn"));
+		Assert.True(Shown("LosePanal"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(1, PlayerPrefs.GetInt("LosePanalOccur"));
+		Run("wait 5");
+		Assert.Equal("0", Label("TimeLable"));
+		Assert.Equal(60, GamePlayPanal.barTime);
+	}
+
+	[Fact]
+	public void HudOfStagesNineToSixteenCountsDownEightySeconds()
+	{
+		Run("click levelBtn16", "wait 79.98");
+		Assert.Equal("0", Label("TimeLable"));
+		Assert.True(Shown("GamePanal"));
+		Run("wait 0.02");
+		Assert.True(Shown("LosePanal"));
+		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void GearSliderSetsReverseLowDriveHighAndKeepsTheGearBetween()
+	{
+		string Gear() { return PlayerPrefs.GetInt("Drive")+""+PlayerPrefs.GetInt("Reverse"); }
+		Run("click levelBtn4", "wait 0.1");
+		Assert.Equal("00", Gear());
+		Run("gear 0.2", "wait 0.1");
+		Assert.Equal("01", Gear());
+		Run("gear 0.5", "wait 0.1");
+		Assert.Equal("01", Gear());
+		Run("gear 0.8", "wait 0.1");
+		Assert.Equal("10", Gear());
+	}
+
+	[Fact]
+	public void PauseHidesTheHudAsksForAnAdAndFreezesTime()
+	{
+		int asked=Example.ad.asked;
+		Run("click levelBtn5", "wait 2", "click PauseBtn", "wait 5");
+		Assert.False(Shown("GamePanal"));
+		Assert.True(Shown("PausePanal"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(asked+1, Example.ad.asked);
+		Assert.Equal("58", Label("TimeLable"));
+	}
+}
