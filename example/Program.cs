@@ -57,6 +57,7 @@ public static class Example
 		if(scene.ContainsKey("bus"))
 		{
 			scene["bus"].AddComponent(typeof(Rigidbody));
+			scene["bus"].AddComponent(typeof(CarControl));
 			Slider("GearSlider").sliderValue=0.5f;
 		}
 		Broadcast("Start");
@@ -94,9 +95,10 @@ public static class Example
 		}
 		if(scene.Count==0)
 			Load(LevelSelect);
+		// Input is taken within a frame, as the engine does, and that frame's Update follows it.
+		int frames=1;
 		if(word.Length==0)
-		{
-		}
+			frames=0;
 		else if(word[0]=="click" && scene.ContainsKey(name))
 			scene[name].SendMessage("OnClick");
 		else if(word[0]=="press" && scene.ContainsKey(name))
@@ -106,13 +108,14 @@ public static class Example
 		else if(word[0]=="gear" && number && scene.ContainsKey("GearSlider"))
 			Slider("GearSlider").sliderValue=value;
 		else if(word[0]=="wait" && number)
-			for(int frame=(int)Math.Round(value/Time.unscaledDeltaTime); frame>0 && Application.levelAsked<0; frame--)
-				Broadcast("Update");
+			frames=(int)Math.Round(value/Time.unscaledDeltaTime);
 		else
 		{
 			Console.WriteLine(Commands);
 			return true;
 		}
+		for(; frames>0 && Application.levelAsked<0; frames--)
+			Broadcast("Update");
 		if(Application.levelAsked==0)
 		{
 			Console.WriteLine("scene 0, the main menu, is not in this code: the example ends");

@@ -124,7 +124,10 @@ public class JobTests
 	[Fact]
 	public void HudOfStagesNineToSixteenCountsDownEightySeconds()
 	{
-		Run("click levelBtn16", "wait 79.98");
+		Run("click levelBtn16");
+		Example.scene["bus"].rigidbody.velocity=new Vector3(0, 0, 5);
+		Run("wait 79.98");
+		Assert.Equal("5", Label("SpeedLable"));
 		Assert.Equal("0", Label("TimeLable"));
 		Assert.True(Shown("GamePanal"));
 		Run("wait 0.02");
@@ -138,12 +141,31 @@ public class JobTests
 		string Gear() { return PlayerPrefs.GetInt("Drive")+""+PlayerPrefs.GetInt("Reverse"); }
 		Run("click levelBtn4", "wait 0.1");
 		Assert.Equal("00", Gear());
-		Run("gear 0.2", "wait 0.1");
+		Run("gear 0.2");
 		Assert.Equal("01", Gear());
-		Run("gear 0.5", "wait 0.1");
+		Run("gear 0.5");
 		Assert.Equal("01", Gear());
-		Run("gear 0.8", "wait 0.1");
+		Run("gear 0.8");
 		Assert.Equal("10", Gear());
+	}
+
+	[Fact]
+	public void PadsInDriveSpeedTheBusUpAndTheBrakeSlowsIt()
+	{
+		Run("click levelBtn6", "press RacingPad", "wait 1", "release RacingPad");
+		Assert.Equal(" 0", Label("SpeedLable"));
+		Run("gear 1", "press RacingPad", "wait 3", "release RacingPad", "wait 1");
+		Assert.Equal(" 30", Label("SpeedLable"));
+		Run("press BrakePad", "wait 1");
+		Assert.InRange(float.Parse(Label("SpeedLable")), 1, 29);
+	}
+
+	[Fact]
+	public void RacingPadInReverseDrivesTheBusBackwards()
+	{
+		Run("click levelBtn7", "gear 0", "press RacingPad", "wait 2");
+		Assert.True(Example.scene["bus"].rigidbody.velocity.z<0);
+		Assert.Equal(" 20", Label("SpeedLable"));
 	}
 
 	[Fact]
