@@ -1,6 +1,6 @@
 // The start: plays Unity's part for the game's scripts. It builds each scene's objects from the
 // scripts' public fields, one object per field name, runs Start and Update, and turns typed
-// commands into clicks, presses, the gear slider, waiting and settings.
+// commands into clicks, presses, the gear slider, waiting, settings and the bus's arrival.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,7 +11,7 @@ using UnityEngine;
 public static class Example
 {
 	public const int LevelSelect=-1;
-	public const string Commands="commands, one a line: click NAME | press NAME | release NAME | gear VALUE | wait SECONDS | pref NAME VALUE";
+	public const string Commands="commands, one a line: click NAME | press NAME | release NAME | gear VALUE | wait SECONDS | pref NAME VALUE | arrive";
 	static readonly string[] panels={ "LSPanal2", "LSPanal3", "LSPanal4", "GamePanal", "PauseBtn", "PausePanal", "LosePanal", "LevelPanal" };
 	static readonly string[] hiddenAtFirst={ "LSPanal2", "LSPanal3", "LSPanal4", "PausePanal", "LosePanal", "LevelPanal" };
 	public static Dictionary<string, GameObject> scene=new Dictionary<string, GameObject>();
@@ -58,6 +58,7 @@ public static class Example
 		{
 			scene["bus"].AddComponent(typeof(Rigidbody));
 			scene["bus"].AddComponent(typeof(CarControl));
+			scene["bus"].AddComponent(typeof(Collider));
 			Slider("GearSlider").sliderValue=0.5f;
 		}
 		Broadcast("Start");
@@ -107,6 +108,8 @@ public static class Example
 			scene[name].SendMessage("OnPress", false);
 		else if(word[0]=="gear" && number && scene.ContainsKey("GearSlider"))
 			Slider("GearSlider").sliderValue=value;
+		else if(word[0]=="arrive" && scene.ContainsKey("bus") && Time.timeScale>0)
+			(scene.GetValueOrDefault("BusStop") ?? scene["BusStop2"]).SendMessage("OnTriggerEnter", scene["bus"].GetComponent("Collider"));
 		else if(word[0]=="wait" && number)
 			frames=(int)Math.Round(value/Time.unscaledDeltaTime);
 		else
@@ -136,6 +139,7 @@ public static class Example
 				+" | time bar "+Slider("TimeSlider").sliderValue.ToString("0.00", CultureInfo.InvariantCulture)
 				+" | speed "+((UILabel)scene["SpeedLable"].GetComponent("UILabel")).text.Trim()
 				+" | gear "+(PlayerPrefs.GetInt("Drive")==1 ? "Drive" : PlayerPrefs.GetInt("Reverse")==1 ? "Reverse" : "none");
+		text+=" | cleared "+string.Join(",", Enumerable.Range(1, 16).Where(n => PlayerPrefs.GetInt("LevelCleared"+n)==1));
 		Console.WriteLine(text+" | volume "+AudioListener.volume.ToString(CultureInfo.InvariantCulture)+" | time scale "+Time.timeScale+" | ads asked "+ad.asked);
 	}
 }

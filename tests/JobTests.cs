@@ -80,6 +80,14 @@ public class JobTests
 		Assert.False(Run("click MainMenu4"));
 		Assert.Equal(0, Application.levelAsked);
 		Assert.Equal(asked+1, Example.ad.asked);
+
+		Example.Load(Example.LevelSelect);
+		Run("click levelBtn1", "arrive");
+		Time.timeScale=0;
+		Assert.False(Run("click MainMenuButton"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, Application.levelAsked);
+		Assert.Equal(asked+2, Example.ad.asked);
 	}
 
 	[Fact]
@@ -166,6 +174,56 @@ public class JobTests
 		Run("click levelBtn7", "gear 0", "press RacingPad", "wait 2");
 		Assert.True(Example.scene["bus"].rigidbody.velocity.z<0);
 		Assert.Equal(" 20", Label("SpeedLable"));
+	}
+
+	[Fact]
+	public void ReachingTheStopStopsTheCountdownAndShowsTheLevelCompletePanel()
+	{
+		Run("click levelBtn2", "wait 5", "arrive", "wait 10");
+		Assert.True(BusStop.BusHitted);
+		Assert.Equal("55", Label("TimeLable"));
+		Assert.False(Shown("GamePanal"));
+		Assert.True(Shown("LevelPanal"));
+
+		Example.Load(Example.LevelSelect);
+		Run("click levelBtn11", "wait 5", "arrive", "wait 10");
+		Assert.True(BusStop2.BusHitted);
+		Assert.Equal("75", Label("TimeLable"));
+		Assert.True(Shown("LevelPanal"));
+	}
+
+	[Fact]
+	public void NextMissionLoadsTheNextStageWithFullTimeAndRecordsIt()
+	{
+		Run("click levelBtn3", "wait 30", "arrive");
+		Time.timeScale=0;
+		Run("click btnNextMission");
+		Assert.Equal(4, BusStop.num);
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelCleared4"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(6, Example.level);
+		Assert.True(Shown("GamePanal"));
+		Assert.False(Shown("LevelPanal"));
+		Run("wait 1");
+		Assert.Equal("59", Label("TimeLable"));
+		Assert.False(BusStop.BusHitted);
+	}
+
+	[Fact]
+	public void NextMissionRecordsStagesTwoToEightThenNineToSixteenThenNothing()
+	{
+		Run("click levelBtn7", "arrive", "click btnNextMission");
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelCleared8"));
+		Assert.Equal(1, PlayerPrefs.GetInt("changeposition2"));
+		Run("arrive", "click btnNextMission");
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelCleared9"));
+		Assert.True(Example.scene.ContainsKey("GamePlayPanal2"));
+
+		BusStop.num=16;
+		int recorded=PlayerPrefs.values.Count;
+		Run("arrive", "click btnNextMission");
+		Assert.Equal(17, BusStop.num);
+		Assert.Equal(recorded, PlayerPrefs.values.Count);
 	}
 
 	[Fact]
