@@ -71,9 +71,14 @@ public static class Example
 		return scene[name];
 	}
 
-	static UISlider Slider(string name)
+	public static UISlider Slider(string name)
 	{
 		return (UISlider)scene[name].GetComponent("UISlider");
+	}
+
+	public static UILabel Label(string name)
+	{
+		return (UILabel)scene[name].GetComponent("UILabel");
 	}
 
 	static void Broadcast(string method)
@@ -135,9 +140,9 @@ public static class Example
 		string text=level==LevelSelect ? "level select" : "stage "+BusStop.num;
 		text+=" | shown: "+string.Join(" ", panels.Where(n => scene.ContainsKey(n) && scene[n].activeSelf));
 		if(scene.ContainsKey("bus"))
-			text+=" | time "+((UILabel)scene["TimeLable"].GetComponent("UILabel")).text
+			text+=" | time "+Label("TimeLable").text
 				+" | time bar "+Slider("TimeSlider").sliderValue.ToString("0.00", CultureInfo.InvariantCulture)
-				+" | speed "+((UILabel)scene["SpeedLable"].GetComponent("UILabel")).text.Trim()
+				+" | speed "+Label("SpeedLable").text.Trim()
 				+" | gear "+(PlayerPrefs.GetInt("Drive")==1 ? "Drive" : PlayerPrefs.GetInt("Reverse")==1 ? "Reverse" : "none");
 		text+=" | cleared "+string.Join(",", Enumerable.Range(1, 16).Where(n => PlayerPrefs.GetInt("LevelCleared"+n)==1));
 		Console.WriteLine(text+" | volume "+AudioListener.volume.ToString(CultureInfo.InvariantCulture)+" | time scale "+Time.timeScale+" | ads asked "+ad.asked);

@@ -27,8 +27,6 @@ public class JobTests
 	}
 
 	static bool Shown(string name) { return Example.scene[name].activeSelf; }
-	static string Label(string name) { return ((UILabel)Example.scene[name].GetComponent("UILabel")).text; }
-	static float Slider(string name) { return ((UISlider)Example.scene[name].GetComponent("UISlider")).sliderValue; }
 
 	[Fact]
 	public void ChoosingAStageLoadsItsPlaySceneWithAFreshCountdown()
@@ -112,8 +110,8 @@ public class JobTests
 	public void HudOfStagesOneToEightCountsDownSixtySecondsThenLoses()
 	{
 		Run("click levelBtn2", "wait 15");
-		Assert.Equal("45", Label("TimeLable"));
-		Assert.Equal(0.75f, Slider("TimeSlider"));
+		Assert.Equal("45", Example.Label("TimeLable").text);
+		Assert.Equal(0.75f, Example.Slider("TimeSlider").sliderValue);
 		Run("wait 44.98");
 		Assert.True(Shown("GamePanal"));
 		Assert.Equal(0, PlayerPrefs.GetInt("LosePanalOccur"));
@@ -125,7 +123,7 @@ public class JobTests
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, PlayerPrefs.GetInt("LosePanalOccur"));
 		Run("wait 5");
-		Assert.Equal("0", Label("TimeLable"));
+		Assert.Equal("0", Example.Label("TimeLable").text);
 		Assert.Equal(60, GamePlayPanal.barTime);
 	}
 
@@ -135,8 +133,8 @@ public class JobTests
 		Run("click levelBtn16");
 		Example.scene["bus"].rigidbody.velocity=new Vector3(0, 0, 5);
 		Run("wait 79.98");
-		Assert.Equal("5", Label("SpeedLable"));
-		Assert.Equal("0", Label("TimeLable"));
+		Assert.Equal("5", Example.Label("SpeedLable").text);
+		Assert.Equal("0", Example.Label("TimeLable").text);
 		Assert.True(Shown("GamePanal"));
 		Run("wait 0.02");
 		Assert.True(Shown("LosePanal"));
@@ -161,11 +159,11 @@ public class JobTests
 	public void PadsInDriveSpeedTheBusUpAndTheBrakeSlowsIt()
 	{
 		Run("click levelBtn6", "press RacingPad", "wait 1", "release RacingPad");
-		Assert.Equal(" 0", Label("SpeedLable"));
+		Assert.Equal(" 0", Example.Label("SpeedLable").text);
 		Run("gear 1", "press RacingPad", "wait 3", "release RacingPad", "wait 1");
-		Assert.Equal(" 30", Label("SpeedLable"));
+		Assert.Equal(" 30", Example.Label("SpeedLable").text);
 		Run("press BrakePad", "wait 1");
-		Assert.InRange(float.Parse(Label("SpeedLable")), 1, 29);
+		Assert.InRange(float.Parse(Example.Label("SpeedLable").text), 1, 29);
 	}
 
 	[Fact]
@@ -173,7 +171,7 @@ public class JobTests
 	{
 		Run("click levelBtn7", "gear 0", "press RacingPad", "wait 2");
 		Assert.True(Example.scene["bus"].rigidbody.velocity.z<0);
-		Assert.Equal(" 20", Label("SpeedLable"));
+		Assert.Equal(" 20", Example.Label("SpeedLable").text);
 	}
 
 	[Fact]
@@ -181,14 +179,14 @@ public class JobTests
 	{
 		Run("click levelBtn2", "wait 5", "arrive", "wait 10");
 		Assert.True(BusStop.BusHitted);
-		Assert.Equal("55", Label("TimeLable"));
+		Assert.Equal("55", Example.Label("TimeLable").text);
 		Assert.False(Shown("GamePanal"));
 		Assert.True(Shown("LevelPanal"));
 
 		Example.Load(Example.LevelSelect);
 		Run("click levelBtn11", "wait 5", "arrive", "wait 10");
 		Assert.True(BusStop2.BusHitted);
-		Assert.Equal("75", Label("TimeLable"));
+		Assert.Equal("75", Example.Label("TimeLable").text);
 		Assert.True(Shown("LevelPanal"));
 	}
 
@@ -205,7 +203,7 @@ public class JobTests
 		Assert.True(Shown("GamePanal"));
 		Assert.False(Shown("LevelPanal"));
 		Run("wait 1");
-		Assert.Equal("59", Label("TimeLable"));
+		Assert.Equal("59", Example.Label("TimeLable").text);
 		Assert.False(BusStop.BusHitted);
 	}
 
@@ -235,6 +233,6 @@ public class JobTests
 		Assert.True(Shown("PausePanal"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(asked+1, Example.ad.asked);
-		Assert.Equal("58", Label("TimeLable"));
+		Assert.Equal("58", Example.Label("TimeLable").text);
 	}
 }
