@@ -106,6 +106,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			// Time is restored because a paused or lost stage leaves timeScale at 0.
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			// Choosing a stage also records it as cleared.
 			PlayerPrefs.SetInt("LevelCleared1",1);
@@ -120,6 +121,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=2;
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			PlayerPrefs.SetInt("LevelCleared2",1);
 			Application.LoadLevel(6);	
@@ -131,6 +133,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=3;
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			PlayerPrefs.SetInt("LevelCleared3",1);
 			Application.LoadLevel(6);	
@@ -141,6 +144,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=4;
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			PlayerPrefs.SetInt("LevelCleared4",1);
 			Application.LoadLevel(6);	
@@ -151,6 +155,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=5;
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			PlayerPrefs.SetInt("LevelCleared5",1);
 			Application.LoadLevel(6);	
@@ -161,6 +166,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=6;
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			PlayerPrefs.SetInt("LevelCleared6",1);
 			Application.LoadLevel(6);	
@@ -171,6 +177,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=7;
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			PlayerPrefs.SetInt("LevelCleared7",1);
 			Application.LoadLevel(6);	
@@ -181,6 +188,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=8;
 			Time.timeScale=1;
 			GamePlayPanal.Ttime=GamePlayPanal.Mtime;
+			GamePlayPanal.barTime=0;
 			PlayerPrefs.SetInt("changeposition",1);
 			PlayerPrefs.SetInt("LevelCleared8",1);
 			Application.LoadLevel(6);	
@@ -192,6 +200,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			Time.timeScale=1;
 			// From stage 9 the 80 second GamePlayPanal2 countdown is reset instead.
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared9",1);
 			Application.LoadLevel(6);	
@@ -202,6 +211,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=10;
 			Time.timeScale=1;
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared10",1);
 			Application.LoadLevel(6);	
@@ -212,6 +222,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=11;
 			Time.timeScale=1;
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared11",1);
 			Application.LoadLevel(6);	
@@ -222,6 +233,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=12;
 			Time.timeScale=1;
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared12",1);
 			Application.LoadLevel(6);	
@@ -232,6 +244,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=13;
 			Time.timeScale=1;
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared13",1);
 			Application.LoadLevel(6);	
@@ -242,6 +255,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=14;
 			Time.timeScale=1;
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared14",1);
 			Application.LoadLevel(6);	
@@ -252,6 +266,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=15;
 			Time.timeScale=1;
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared15",1);
 			Application.LoadLevel(6);	
@@ -262,6 +277,7 @@ public class LevelSelectPanal : MonoBehaviour {
 			BusStop.num=16;
 			Time.timeScale=1;
 			GamePlayPanal2.Ttime=GamePlayPanal2.Mtime;
+			GamePlayPanal2.barTime=0;
 			PlayerPrefs.SetInt("changeposition2",1);
 			PlayerPrefs.SetInt("LevelCleared16",1);
 			Application.LoadLevel(6);	

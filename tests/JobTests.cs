@@ -42,6 +42,13 @@ public class JobTests
 		Assert.Equal(6, Example.level);
 		Assert.True(Example.scene.ContainsKey("GamePlayPanal"));
 
+		// A stage lost by timeout leaves no spent time for the next one chosen.
+		Run("wait 60");
+		Example.Load(Example.LevelSelect);
+		Run("click levelBtn5", "wait 1");
+		Assert.False(Shown("LosePanal"));
+		Assert.Equal("59", Example.Label("TimeLable").text);
+
 		Example.Load(Example.LevelSelect);
 		GamePlayPanal2.Ttime=3;
 		Run("click levelBtn12");
@@ -50,6 +57,12 @@ public class JobTests
 		Assert.Equal(1, PlayerPrefs.GetInt("changeposition2"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelCleared12"));
 		Assert.True(Example.scene.ContainsKey("GamePlayPanal2"));
+
+		Run("wait 80");
+		Example.Load(Example.LevelSelect);
+		Run("click levelBtn9", "wait 1");
+		Assert.False(Shown("LosePanal"));
+		Assert.Equal("79", Example.Label("TimeLable").text);
 	}
 
 	[Fact]
