@@ -12,15 +12,20 @@ public class CarControl : MonoBehaviour {
 	bool notRace;
 	bool brakes;
 	
-	// Sent by the HUD with true on press and false on release.
+	// Sent by the HUD with true on press and false on release. The racing pad sends Race in Drive
+	// and NotRace in Reverse, so its release, sent for the gear in force then, stops both.
 	public  void Race(bool pressed)
 	{
 		race=pressed;
+		if(!pressed)
+			notRace=false;
 	}
 	
 	public  void NotRace(bool pressed)
 	{
 		notRace=pressed;
+		if(!pressed)
+			race=false;
 	}
 	
 	public  void Brake(bool pressed)

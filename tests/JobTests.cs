@@ -185,6 +185,12 @@ public class JobTests
 		Run("click levelBtn7", "gear 0", "press RacingPad", "wait 2");
 		Assert.True(Example.scene["bus"].rigidbody.velocity.z<0);
 		Assert.Equal(" 20", Example.Label("SpeedLable").text);
+
+		// A gear changed while the pad is held: letting it go still stops the bus speeding up.
+		Run("release RacingPad", "gear 1", "press RacingPad", "gear 0", "release RacingPad", "wait 1");
+		Assert.Equal(" 20", Example.Label("SpeedLable").text);
+		Run("press RacingPad", "gear 1", "release RacingPad", "wait 1");
+		Assert.Equal(" 20", Example.Label("SpeedLable").text);
 	}
 
 	[Fact]
