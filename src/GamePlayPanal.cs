@@ -101,10 +101,6 @@ public class GamePlayPanal : MonoBehaviour {
 			
 			
 		}
-		else
-		{
-			barTime=barTime;
-		}
 	}
 	
 	public  void TimerMethod()

@@ -101,10 +101,6 @@ public class GamePlayPanal2 : MonoBehaviour {
 			
 			
 		}
-		else
-		{
-			barTime=barTime;
-		}
 	}
 	
 	
