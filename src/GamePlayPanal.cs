@@ -19,7 +19,7 @@ public class GamePlayPanal : MonoBehaviour {
 	/// the displayed number.
 	/// </summary>
 	static public float Mtime=60f;
-	static public float Ttime=60;
+	static public float Ttime=Mtime;
 	static public float barTime;
 	public static float speed;
 	public UISlider GearSlider;
@@ -106,7 +106,7 @@ public class GamePlayPanal : MonoBehaviour {
 	public  void TimerMethod()
 	{
 		// Fraction of time left for the slider; with Mtime 60 and barTime 15 this gives 0.75.
-		TimeSlider.sliderValue=(1*(Mtime-barTime))/(Mtime);
+		TimeSlider.sliderValue=(Mtime-barTime)/Mtime;
 		
 	}
 	

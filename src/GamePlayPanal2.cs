@@ -107,7 +107,7 @@ public class GamePlayPanal2 : MonoBehaviour {
 	public  void TimerMethod()
 	{
 		// Slider fraction left; with Mtime 80 and barTime 20 this gives 0.75.
-		TimeSlider.sliderValue=(1*(Mtime-barTime))/(Mtime);
+		TimeSlider.sliderValue=(Mtime-barTime)/Mtime;
 		
 	}
 	
