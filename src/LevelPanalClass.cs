@@ -20,8 +20,8 @@ public class LevelPanalClass : MonoBehaviour {
 	
 	public  void Start()
 	{
-		UIEventListener.Get(btnNextMission).onClick = MyCLickEvent;
-		UIEventListener.Get(MainMenuButton).onClick = MyCLickEvent;		
+		UIEventListener.Get(btnNextMission).onClick = MyClickEvent;
+		UIEventListener.Get(MainMenuButton).onClick = MyClickEvent;		
 	}
 	
 	
@@ -30,7 +30,7 @@ public class LevelPanalClass : MonoBehaviour {
 		
 	}
 	
-	public  void MyCLickEvent(GameObject btn)
+	public  void MyClickEvent(GameObject btn)
 	{
 		if(btn.name == btnNextMission.name)
 		{
