@@ -152,7 +152,4 @@ public class GamePlayPanal : MonoBehaviour {
 			PausePanal.SetActive(true);
 		}
 	}  
-	public  void Main()
-	{
-	}
 }

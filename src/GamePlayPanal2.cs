@@ -158,7 +158,4 @@ public class GamePlayPanal2 : MonoBehaviour {
 			PausePanal.SetActive(true);
 		}
 	}  
-	public  void Main()
-	{
-	}
 }

@@ -167,8 +167,4 @@ public class LevelPanalClass : MonoBehaviour {
 			GameObject.Find("AdmobVNTISInterstitialObject").SendMessage("initializeInterstitial");
 		}
 	}
-	
-	public  void Main()
-	{
-	}
 }

@@ -358,9 +358,4 @@ public class LevelSelectPanal : MonoBehaviour {
 		
 		}
 	}
-
-	
-	public  void Main()
-	{
-	}
 }
